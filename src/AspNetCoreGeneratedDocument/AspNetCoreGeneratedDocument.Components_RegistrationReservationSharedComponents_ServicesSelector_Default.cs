@@ -5,6 +5,7 @@ namespace AspNetCoreGeneratedDocument
     using global::System.Linq;
     using global::Microsoft.Extensions.Localization;
     using global::Microsoft.AspNetCore.Mvc;
+    using global::Microsoft.AspNetCore.Mvc.Rendering;
     using global::Microsoft.AspNetCore.Razor.Hosting;
     using global::Microsoft.AspNetCore.Mvc.ModelBinding;
     using global::Microsoft.AspNetCore.Mvc.RazorPages;

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Melteria.Ris.Enums;
+
+namespace Melteria.Ris.Order;
+
+public class OrderDto
+{
+    public Guid Id { get; set; }
+    public OrderPatientDto Patient { get; set; }
+    public Priority Priority { get; set; }
+    public PatientClassEnum PatientClass { get; set; }
+    public string Comments { get; set; }
+    public string Diagnosis { get; set; }
+    public string ClinicalNotes { get; set; }
+    public OrderValueObjectDto ReferringPhysician { get; set; }
+}
+
+public class OrderPatientDto
+{
+    public string Name { get; set; }
+    public string Code { get; set; }
+}
+
+public class OrderValueObjectDto(Guid id, string name)
+{
+    public Guid Id { get; set; } = id;
+    public string Name { get; set; } = name;
+}
+
+public class UpdateOrderVisitInfoDto
+{
+    public Priority Priority { get; set; }
+    public PatientClassEnum PatientClass { get; set; }
+    public string Comments { get; set; }
+    public string Diagnosis { get; set; }
+    public string ClinicalNotes { get; set; }
+    public OrderValueObjectDto ReferringPhysician { get; set; }
+}
+
+public class RefundOrderRequest
+{
+    public Guid OrderId { get; set; }
+    public decimal Amount { get; set; }
+    public string PaymentMethod { get; set; }
+    public Guid RefundReasonId { get; set; }
+    public string RefundReason { get; set; }
+    public string Comment { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Melteria.Ris.Permissions;
+
+public static class RisPermissions
+{
+    public const string GroupName = "Ris";
+
+    public const string ReservationEditor = GroupName + ".Reservation.Editor";
+}

@@ -1,0 +1,40 @@
+// Stand-in for the user management service of the system (Melteria.UserManagement): patients, and the
+// referring physician form's DTO.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Melteria.UserManagement.Patient
+{
+    public interface IPatientAppService
+    {
+        Task<PatientDto> GetAsync(Guid id);
+    }
+
+    public class PatientDto
+    {
+        public Guid Id { get; set; }
+        public string Weight { get; set; }
+        public List<PatientContactInfoDto> PatientContactInfoDto { get; set; } = new();
+    }
+
+    public class PatientContactInfoDto
+    {
+        public ContactInfo ContactInfoId { get; set; }
+        public string Value { get; set; }
+    }
+
+    public enum ContactInfo
+    {
+        Mobile,
+        Phone,
+        Email
+    }
+}
+
+namespace Melteria.UserManagement.ReferringPhysician
+{
+    public class CreateUpdateReferringPhysicianDto
+    {
+    }
+}
