@@ -1,7 +1,10 @@
 // Stand-in for the branch authority library (AbpExt.BranchAuthority): the signed-in user's branches.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Melteria.Stubs;
+using Volo.Abp.Users;
 
 namespace AbpExt.BranchAuthority.Abstractions
 {
@@ -16,5 +19,20 @@ namespace AbpExt.BranchAuthority.Abstractions
         /// The user's branches, id to name.
         /// </summary>
         Task<Dictionary<Guid, string>> GetUserAuthorityBranchConfigurationsAsync(Guid userId);
+    }
+
+    /// <summary>
+    /// Branches and the current branch from the user's record in the stubs' data file.
+    /// </summary>
+    public class StubBranchAuthority(StubDataStore store, ICurrentUser currentUser) : ICurrentAuthorityBranch, IBranchAuthorityStore
+    {
+        public Guid? Id => store.Read().Users.FirstOrDefault(u => u.Id == currentUser.Id)?.CurrentBranchId;
+
+        public Task<Dictionary<Guid, string>> GetUserAuthorityBranchConfigurationsAsync(Guid userId)
+        {
+            var data = store.Read();
+            var branchIds = data.Users.FirstOrDefault(u => u.Id == userId)?.BranchIds ?? new List<Guid>();
+            return Task.FromResult(data.Branches.Where(b => branchIds.Contains(b.Id)).ToDictionary(b => b.Id, b => b.Name));
+        }
     }
 }

@@ -88,3 +88,45 @@ namespace Melteria.Masterdata.LocalUser
         Task<Result<List<SelectTwoDto>>> GetResponsibleSalesSelectTwoListAsync();
     }
 }
+
+namespace Melteria.Stubs
+{
+    using System.Linq;
+    using Melteria.Masterdata.Branch;
+    using Melteria.Masterdata.LocalUser;
+    using Melteria.Masterdata.Modality;
+    using Melteria.Masterdata.Provider;
+    using Melteria.Masterdata.RefundReason;
+    using Melteria.Masterdata.Room;
+    using Melteria.Masterdata.Service;
+
+    public class StubMasterdataService(StubDataStore store) : IBranchAppService, IRoomAppService, IModalityAppService,
+        IProviderAppService, IServiceServiceAppService, IRefundReasonAppService, ILocalUserLookupAppService
+    {
+        public Task<Result<List<SelectTwoDto>>> GetBranchesSelectTwoListAsync() => SelectTwo(store.Read().Branches);
+
+        public Task<Result<List<SelectTwoDto>>> GetRoomsSelectTwoListAsync() =>
+            SelectTwo(store.Read().Rooms.Select(r => new StubRecord { Id = r.Id, Name = r.Name }));
+
+        public Task<Result<List<RoomDto>>> GetRoomsSelectTwoListWithBranchIdAsync() => Task.FromResult(Result.Ok(store.Read().Rooms));
+
+        public Task<Result<List<SelectTwoDto>>> GetModalitiesSelectTwoListAsync() => SelectTwo(store.Read().Modalities);
+
+        public Task<Result<List<SelectTwoDto>>> GetProvidersSelectTwoListAsync() => SelectTwo(store.Read().Providers);
+
+        public Task<Result<List<SelectTwoDto>>> GetServicesSelectTwoListAsync() => SelectTwo(store.Read().Services);
+
+        public Task<Result<List<ServicePreparationDto>>> GetPreparationsByServiceIdsAsync(List<Guid> serviceIds) =>
+            Task.FromResult(Result.Ok(store.Read().Services.Where(s => serviceIds.Contains(s.Id))
+                .Select(s => new ServicePreparationDto { ServiceId = s.Id, ServiceName = s.Name, Preparation = s.Preparation })
+                .ToList()));
+
+        public async Task<List<SelectTwoDto>> GetSelectTwoListAsync() => (await SelectTwo(store.Read().RefundReasons)).Value;
+
+        public Task<Result<List<SelectTwoDto>>> GetResponsibleSalesSelectTwoListAsync() =>
+            SelectTwo(store.Read().Users.Where(u => u.ResponsibleSales).Select(u => new StubRecord { Id = u.Id, Name = u.Name }));
+
+        private static Task<Result<List<SelectTwoDto>>> SelectTwo(IEnumerable<StubRecord> records) =>
+            Task.FromResult(Result.Ok(records.Select(r => new SelectTwoDto { Id = r.Id, Text = r.Name }).ToList()));
+    }
+}

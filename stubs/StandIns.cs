@@ -1,5 +1,15 @@
-// Registers every stand-in of this folder: localization, settings, current user, sign-in and permissions.
+// Registers every stand-in of this folder: localization, settings, current user, sign-in, permissions and
+// the other services of the system.
+using AbpExt.BranchAuthority.Abstractions;
+using Melteria.Masterdata.Branch;
+using Melteria.Masterdata.LocalUser;
+using Melteria.Masterdata.Modality;
+using Melteria.Masterdata.Provider;
+using Melteria.Masterdata.RefundReason;
+using Melteria.Masterdata.Room;
+using Melteria.Masterdata.Service;
 using Melteria.Stubs;
+using Melteria.UserManagement.Patient;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.Localization;
 using Volo.Abp.Settings;
@@ -20,6 +30,18 @@ public static class StandInServiceCollectionExtensions
         services.AddSingleton<IAuthorizationPolicyProvider, PermissionPolicyProvider>();
         services.AddAuthentication(StubSignInHandler.SchemeName)
             .AddScheme<Microsoft.AspNetCore.Authentication.AuthenticationSchemeOptions, StubSignInHandler>(StubSignInHandler.SchemeName, null);
+        services.AddTransient<StubMasterdataService>();
+        services.AddTransient<IBranchAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IRoomAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IModalityAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IProviderAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IServiceServiceAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IRefundReasonAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<ILocalUserLookupAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IPatientAppService, StubPatientAppService>();
+        services.AddTransient<StubBranchAuthority>();
+        services.AddTransient<ICurrentAuthorityBranch>(sp => sp.GetRequiredService<StubBranchAuthority>());
+        services.AddTransient<IBranchAuthorityStore>(sp => sp.GetRequiredService<StubBranchAuthority>());
         return services;
     }
 }

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using Melteria.Masterdata.Room;
+using Melteria.UserManagement.Patient;
 using Microsoft.Extensions.Configuration;
 
 namespace Melteria.Stubs;
@@ -11,13 +13,34 @@ namespace Melteria.Stubs;
 public class StubData
 {
     public List<StubUser> Users { get; set; } = new();
+    public List<StubRecord> Branches { get; set; } = new();
+    public List<RoomDto> Rooms { get; set; } = new();
+    public List<StubRecord> Modalities { get; set; } = new();
+    public List<StubRecord> Providers { get; set; } = new();
+    public List<StubRecord> Services { get; set; } = new();
+    public List<StubRecord> RefundReasons { get; set; } = new();
+    public List<PatientDto> Patients { get; set; } = new();
 }
 
 public class StubUser
 {
     public Guid Id { get; set; }
     public string UserName { get; set; }
+    public string Name { get; set; }
     public List<string> Permissions { get; set; } = new();
+    public List<Guid> BranchIds { get; set; } = new();
+    public Guid? CurrentBranchId { get; set; }
+    public bool ResponsibleSales { get; set; }
+}
+
+public class StubRecord
+{
+    public Guid Id { get; set; }
+    public string Name { get; set; }
+    /// <summary>
+    /// Services only: the preparation text, one step a line.
+    /// </summary>
+    public string Preparation { get; set; }
 }
 
 public class StubDataStore(IConfiguration configuration)

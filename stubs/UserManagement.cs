@@ -18,6 +18,15 @@ namespace Melteria.UserManagement.Patient
         public List<PatientContactInfoDto> PatientContactInfoDto { get; set; } = new();
     }
 
+    public class StubPatientAppService(Melteria.Stubs.StubDataStore store) : IPatientAppService
+    {
+        /// <summary>
+        /// Null for an unknown patient.
+        /// </summary>
+        public Task<PatientDto> GetAsync(Guid id) =>
+            Task.FromResult(System.Linq.Enumerable.FirstOrDefault(store.Read().Patients, p => p.Id == id));
+    }
+
     public class PatientContactInfoDto
     {
         public ContactInfo ContactInfoId { get; set; }
