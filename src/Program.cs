@@ -1,3 +1,6 @@
+using Melteria.Ris.Data;
+using Melteria.Ris.Reservation;
+using Melteria.Ris.Services;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Razor.Hosting;
 using Microsoft.Extensions.DependencyInjection;
@@ -7,6 +10,9 @@ using Microsoft.Extensions.DependencyInjection;
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddStandIns();
 builder.Services.AddRazorPages().AddViewLocalization();
+builder.Services.AddSingleton<RisDataStore>();
+builder.Services.AddTransient<IReservationAppService, ReservationAppService>();
+builder.Services.AddTransient<IServiceRepository, ServiceRepository>();
 
 var app = builder.Build();
 app.UseAuthentication();
