@@ -1,4 +1,8 @@
 using Melteria.Ris.Data;
+using Melteria.Ris.DoseUnit;
+using Melteria.Ris.Order;
+using Melteria.Ris.OrderService;
+using Melteria.Ris.PatientDoseBalance;
 using Melteria.Ris.Reservation;
 using Melteria.Ris.Services;
 using Microsoft.AspNetCore.Builder;
@@ -13,6 +17,11 @@ builder.Services.AddRazorPages().AddViewLocalization();
 builder.Services.AddSingleton<RisDataStore>();
 builder.Services.AddTransient<IReservationAppService, ReservationAppService>();
 builder.Services.AddTransient<IServiceRepository, ServiceRepository>();
+builder.Services.AddTransient<IOrderAppService, OrderAppService>();
+builder.Services.AddTransient<IOrderRefundAppService, OrderRefundAppService>();
+builder.Services.AddTransient<IOrderServiceAppService, OrderServiceAppService>();
+builder.Services.AddTransient<IPatientDoseBalanceAppService, PatientDoseBalanceAppService>();
+builder.Services.AddTransient<IDoseUnitAppService, DoseUnitAppService>();
 
 var app = builder.Build();
 app.UseAuthentication();

@@ -1,6 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Serialization;
+using Melteria.Ris.DoseUnit;
+using Melteria.Ris.Order;
+using Melteria.Ris.OrderService;
+using Melteria.Ris.PatientDoseBalance;
 using Melteria.Ris.Reservation;
 using Melteria.Ris.Services;
 using Microsoft.Extensions.Configuration;
@@ -14,11 +20,20 @@ public class RisData
 {
     public List<ReservationDto> Reservations { get; set; } = new();
     public List<Service> Services { get; set; } = new();
+    public List<OrderDto> Orders { get; set; } = new();
+    public List<WorkListDirDto> WorkList { get; set; } = new();
+    public List<PatientDoseBalanceDto> DoseBalances { get; set; } = new();
+    public List<DoseUnitDto> DoseUnits { get; set; } = new();
 }
 
 public class RisDataStore(IConfiguration configuration)
 {
-    private static readonly JsonSerializerOptions Options = new(JsonSerializerDefaults.Web) { WriteIndented = true };
+    private static readonly object WriteLock = new();
+    private static readonly JsonSerializerOptions Options = new(JsonSerializerDefaults.Web)
+    {
+        WriteIndented = true,
+        Converters = { new JsonStringEnumConverter() }
+    };
 
     private string Path => configuration["Ris:DataFile"];
 
@@ -29,4 +44,17 @@ public class RisDataStore(IConfiguration configuration)
         string.IsNullOrEmpty(Path) || !File.Exists(Path)
             ? new RisData()
             : JsonSerializer.Deserialize<RisData>(File.ReadAllText(Path), Options);
+
+    /// <summary>
+    /// Reads the records, changes them and writes them back, one change at a time.
+    /// </summary>
+    public void Update(Action<RisData> change)
+    {
+        lock (WriteLock)
+        {
+            var data = Read();
+            change(data);
+            File.WriteAllText(Path, JsonSerializer.Serialize(data, Options));
+        }
+    }
 }

@@ -14,6 +14,18 @@ public class OrderDto
     public string Diagnosis { get; set; }
     public string ClinicalNotes { get; set; }
     public OrderValueObjectDto ReferringPhysician { get; set; }
+    public decimal PaidAmount { get; set; }
+    public List<OrderRefundDto> Refunds { get; set; } = new();
+}
+
+public class OrderRefundDto
+{
+    public decimal Amount { get; set; }
+    public string PaymentMethod { get; set; }
+    public Guid RefundReasonId { get; set; }
+    public string RefundReason { get; set; }
+    public string Comment { get; set; }
+    public DateTime CreationTime { get; set; }
 }
 
 public class OrderPatientDto
