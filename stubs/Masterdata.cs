@@ -81,6 +81,22 @@ namespace Melteria.Masterdata.RefundReason
     }
 }
 
+namespace Melteria.Masterdata.DiscountReason
+{
+    public interface IDiscountReasonAppService
+    {
+        Task<Result<List<SelectTwoDto>>> GetDiscountReasonsSelectTwoListAsync();
+    }
+}
+
+namespace Melteria.Masterdata.PerformingPhysician
+{
+    public interface IPerformingPhysicianAppService
+    {
+        Task<Result<List<SelectTwoDto>>> GetPerformingPhysiciansSelectTwoListAsync();
+    }
+}
+
 namespace Melteria.Masterdata.LocalUser
 {
     public interface ILocalUserLookupAppService
@@ -93,15 +109,17 @@ namespace Melteria.Stubs
 {
     using System.Linq;
     using Melteria.Masterdata.Branch;
+    using Melteria.Masterdata.DiscountReason;
     using Melteria.Masterdata.LocalUser;
     using Melteria.Masterdata.Modality;
+    using Melteria.Masterdata.PerformingPhysician;
     using Melteria.Masterdata.Provider;
     using Melteria.Masterdata.RefundReason;
     using Melteria.Masterdata.Room;
     using Melteria.Masterdata.Service;
 
     public class StubMasterdataService(StubDataStore store) : IBranchAppService, IRoomAppService, IModalityAppService,
-        IProviderAppService, IServiceServiceAppService, IRefundReasonAppService, ILocalUserLookupAppService
+        IProviderAppService, IServiceServiceAppService, IRefundReasonAppService, ILocalUserLookupAppService, IDiscountReasonAppService, IPerformingPhysicianAppService
     {
         public Task<Result<List<SelectTwoDto>>> GetBranchesSelectTwoListAsync() => SelectTwo(store.Read().Branches);
 
@@ -125,6 +143,10 @@ namespace Melteria.Stubs
 
         public Task<Result<List<SelectTwoDto>>> GetResponsibleSalesSelectTwoListAsync() =>
             SelectTwo(store.Read().Users.Where(u => u.ResponsibleSales).Select(u => new StubRecord { Id = u.Id, Name = u.Name }));
+
+        public Task<Result<List<SelectTwoDto>>> GetDiscountReasonsSelectTwoListAsync() => SelectTwo(store.Read().DiscountReasons);
+
+        public Task<Result<List<SelectTwoDto>>> GetPerformingPhysiciansSelectTwoListAsync() => SelectTwo(store.Read().PerformingPhysicians);
 
         private static Task<Result<List<SelectTwoDto>>> SelectTwo(IEnumerable<StubRecord> records) =>
             Task.FromResult(Result.Ok(records.Select(r => new SelectTwoDto { Id = r.Id, Text = r.Name }).ToList()));

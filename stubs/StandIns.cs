@@ -2,8 +2,10 @@
 // the other services of the system.
 using AbpExt.BranchAuthority.Abstractions;
 using Melteria.Masterdata.Branch;
+using Melteria.Masterdata.DiscountReason;
 using Melteria.Masterdata.LocalUser;
 using Melteria.Masterdata.Modality;
+using Melteria.Masterdata.PerformingPhysician;
 using Melteria.Masterdata.Provider;
 using Melteria.Masterdata.RefundReason;
 using Melteria.Masterdata.Room;
@@ -38,6 +40,8 @@ public static class StandInServiceCollectionExtensions
         services.AddTransient<IServiceServiceAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
         services.AddTransient<IRefundReasonAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
         services.AddTransient<ILocalUserLookupAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IDiscountReasonAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
+        services.AddTransient<IPerformingPhysicianAppService>(sp => sp.GetRequiredService<StubMasterdataService>());
         services.AddTransient<IPatientAppService, StubPatientAppService>();
         services.AddTransient<StubBranchAuthority>();
         services.AddTransient<ICurrentAuthorityBranch>(sp => sp.GetRequiredService<StubBranchAuthority>());

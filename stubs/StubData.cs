@@ -19,6 +19,8 @@ public class StubData
     public List<StubRecord> Providers { get; set; } = new();
     public List<StubRecord> Services { get; set; } = new();
     public List<StubRecord> RefundReasons { get; set; } = new();
+    public List<StubRecord> DiscountReasons { get; set; } = new();
+    public List<StubRecord> PerformingPhysicians { get; set; } = new();
     public List<PatientDto> Patients { get; set; } = new();
 }
 

@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Melteria.Ris.Web.Tests;
 
@@ -12,7 +14,8 @@ namespace Melteria.Ris.Web.Tests;
 /// </summary>
 public static class TestApp
 {
-    public static HttpClient Start(object stubs, object ris = null, string userName = "user", Dictionary<string, string> settings = null)
+    public static HttpClient Start(object stubs, object ris = null, string userName = "user", Dictionary<string, string> settings = null,
+        Action<IServiceCollection> services = null)
     {
         var folder = Directory.CreateTempSubdirectory().FullName;
         var values = new Dictionary<string, string>(settings ?? new())
@@ -22,7 +25,7 @@ public static class TestApp
             ["SignIn:UserName"] = userName,
         };
         return new WebApplicationFactory<Program>()
-            .WithWebHostBuilder(b => b.ConfigureAppConfiguration((_, c) => c.AddInMemoryCollection(values)))
+            .WithWebHostBuilder(b => b.ConfigureAppConfiguration((_, c) => c.AddInMemoryCollection(values)).ConfigureServices(services ?? (_ => { })))
             .CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
     }
 
