@@ -14,7 +14,20 @@ namespace Melteria.UserManagement.Patient
     public class PatientDto
     {
         public Guid Id { get; set; }
+        public string FirstName { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string SecondaryLanguageName { get; set; }
+        public Guid? NationalityId { get; set; }
+        public Guid? IdentityTypeId { get; set; }
+        public string IdentityTypeValue { get; set; }
+        public DateTime? DateOfBirth { get; set; }
+        public string Height { get; set; }
         public string Weight { get; set; }
+        public bool IsActive { get; set; }
+        public string PlatformUniqueId { get; set; }
+        public string Password { get; set; }
+        public string Notes { get; set; }
         public List<PatientContactInfoDto> PatientContactInfoDto { get; set; } = new();
     }
 

@@ -23,6 +23,8 @@ public class ReservationDto
     public DateTime? ModifiedDate { get; set; }
     public string ModifiedBy { get; set; }
     public ReservationCancellationReasonDto CancellationReason { get; set; }
+    public bool AllCoveragesApproved { get; set; }
+    public List<ReservationDocumentDto> Documents { get; set; } = new();
 }
 
 public class ReservationPatientDto
@@ -66,4 +68,16 @@ public class ReservationGetListDto
 {
     public List<Guid> Ids { get; set; } = new();
     public List<Guid> ServiceIds { get; set; } = new();
+}
+
+public class ReservationDocumentDto
+{
+    public Guid Id { get; set; }
+    public ReservationDocumentType DocumentType { get; set; }
+    public int Priority { get; set; }
+    public string Text { get; set; }
+    public string CoveragePlanName { get; set; }
+    public string Category { get; set; }
+    public string Review { get; set; }
+    public string DocumentUrl { get; set; }
 }

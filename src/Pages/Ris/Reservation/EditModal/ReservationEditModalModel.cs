@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Melteria.Ris.Enums;
+using System.Linq;
+using System.Threading.Tasks;
+using Melteria.Ris.Reservation;
 using Melteria.Ris.Web.Pages;
 using Melteria.UserManagement.Patient;
 using Microsoft.AspNetCore.Mvc;
@@ -41,22 +43,66 @@ public class ReservationEditModalModel : RisPageModel
     public Guid? NewDocumentId { get; set; }
     public string Review { get; set; }
     public string Comment { get; set; }
+
+    /// <summary>
+    /// Loads the reservation and its patient; an unknown reservation answers 404.
+    /// </summary>
+    public virtual async Task<IActionResult> OnGetAsync()
+    {
+        var result = await LazyServiceProvider.LazyGetRequiredService<IReservationAppService>().GetAsync(ReservationId);
+        if (result.IsFailed)
+        {
+            return NotFound();
+        }
+
+        var reservation = result.Value;
+        BranchId = reservation.Branch.Id;
+        BranchName = reservation.Branch.Name;
+        ReservationDate = reservation.ReservationDate;
+        PlatformComment = reservation.Comment;
+        AllCoveragesApproved = reservation.AllCoveragesApproved;
+        Documents = reservation.Documents;
+        PatientId = reservation.Patient.Id;
+
+        var patient = await LazyServiceProvider.LazyGetRequiredService<IPatientAppService>().GetAsync(PatientId);
+        if (patient == null)
+        {
+            return Page();
+        }
+
+        IsActive = patient.IsActive;
+        PlatformUniqueId = patient.PlatformUniqueId;
+        Password = patient.Password;
+        Notes = patient.Notes;
+        FirstName = patient.FirstName;
+        MiddleName = patient.MiddleName;
+        LastName = patient.LastName;
+        SecondaryLanguageName = patient.SecondaryLanguageName;
+        NationalityId = patient.NationalityId;
+        IdentityTypeId = patient.IdentityTypeId;
+        IdentityTypeValue = patient.IdentityTypeValue;
+        DateOfBirth = patient.DateOfBirth;
+        Age = patient.DateOfBirth.HasValue ? AgeOn(patient.DateOfBirth.Value, DateTime.Today) : 0;
+        Height = patient.Height;
+        Weight = patient.Weight;
+        Contacts = patient.PatientContactInfoDto
+            .Select(c => new ReservationEditContactDto { ContactTypeId = c.ContactInfoId, ContactValue = c.Value })
+            .ToList();
+        return Page();
+    }
+
+    /// <summary>
+    /// Whole years from the birth date to the given day.
+    /// </summary>
+    private static int AgeOn(DateTime dateOfBirth, DateTime day)
+    {
+        var age = day.Year - dateOfBirth.Year;
+        return dateOfBirth.Date.AddYears(age) > day ? age - 1 : age;
+    }
 }
 
 public class ReservationEditContactDto
 {
     public ContactInfo ContactTypeId { get; set; }
     public string ContactValue { get; set; }
-}
-
-public class ReservationDocumentDto
-{
-    public Guid Id { get; set; }
-    public ReservationDocumentType DocumentType { get; set; }
-    public int Priority { get; set; }
-    public string Text { get; set; }
-    public string CoveragePlanName { get; set; }
-    public string Category { get; set; }
-    public string Review { get; set; }
-    public string DocumentUrl { get; set; }
 }
