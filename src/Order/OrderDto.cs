@@ -4,16 +4,13 @@ using Melteria.Ris.Enums;
 
 namespace Melteria.Ris.Order;
 
-public class OrderDto
+/// <summary>
+/// An order: its visit fields, its patient, and what was paid and refunded on it.
+/// </summary>
+public class OrderDto : UpdateOrderVisitInfoDto
 {
     public Guid Id { get; set; }
     public OrderPatientDto Patient { get; set; }
-    public Priority Priority { get; set; }
-    public PatientClassEnum PatientClass { get; set; }
-    public string Comments { get; set; }
-    public string Diagnosis { get; set; }
-    public string ClinicalNotes { get; set; }
-    public OrderValueObjectDto ReferringPhysician { get; set; }
     public decimal PaidAmount { get; set; }
     public List<OrderRefundDto> Refunds { get; set; } = new();
 }
