@@ -122,10 +122,8 @@ namespace Volo.Abp.Users
 
 namespace Volo.Abp.Application.Dtos
 {
-    public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items)
+    public class PagedResultDto<T>(IReadOnlyList<T> items)
     {
-        public long TotalCount { get; } = totalCount;
-
         public IReadOnlyList<T> Items { get; } = items;
     }
 }

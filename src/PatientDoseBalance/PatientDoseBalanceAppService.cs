@@ -13,7 +13,7 @@ public class PatientDoseBalanceAppService(RisDataStore store) : IPatientDoseBala
     public Task<Result<PagedResultDto<PatientDoseBalanceDto>>> GetPatientDoseBalancesByPatientIdAsync(Guid patientId, int year)
     {
         var records = InYear(patientId, year);
-        return Task.FromResult(Result.Ok(new PagedResultDto<PatientDoseBalanceDto>(records.Count, records)));
+        return Task.FromResult(Result.Ok(new PagedResultDto<PatientDoseBalanceDto>(records)));
     }
 
     public Task<Result<decimal>> GetTotalDoseForPatientInYearAsync(Guid patientId, int year) =>

@@ -25,7 +25,7 @@ public class ReservationAppService(RisDataStore store) : IReservationAppService
             .Where(r => input.Ids.Contains(r.Id))
             .Where(r => input.ServiceIds.Count == 0 || r.Services.Any(s => input.ServiceIds.Contains(s.ServiceId)))
             .ToList();
-        return Task.FromResult(Result.Ok(new PagedResultDto<ReservationDto>(reservations.Count, reservations)));
+        return Task.FromResult(Result.Ok(new PagedResultDto<ReservationDto>(reservations)));
     }
 
     public async Task<Result<decimal>> GetRemainingDueAsync(Guid id) =>
