@@ -95,11 +95,18 @@ namespace Volo.Abp.Settings
     /// <summary>
     /// Reads a setting from the configuration section "Settings"; an empty value counts as unset.
     /// </summary>
-    public class ConfigurationSettingProvider(IConfiguration configuration) : ISettingProvider
+    public class ConfigurationSettingProvider : ISettingProvider
     {
+        private readonly IConfiguration _configuration;
+
+        public ConfigurationSettingProvider(IConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+
         public Task<string> GetOrNullAsync(string name)
         {
-            var value = configuration.GetSection("Settings")[name];
+            var value = _configuration.GetSection("Settings")[name];
             return Task.FromResult(string.IsNullOrEmpty(value) ? null : value);
         }
     }
@@ -112,9 +119,16 @@ namespace Volo.Abp.Users
         Guid? Id { get; }
     }
 
-    public class CurrentUser(IHttpContextAccessor httpContextAccessor) : ICurrentUser
+    public class CurrentUser : ICurrentUser
     {
-        public Guid? Id => Guid.TryParse(httpContextAccessor.HttpContext?.User.FindFirstValue(ClaimTypes.NameIdentifier), out var id)
+        private readonly IHttpContextAccessor _httpContextAccessor;
+
+        public CurrentUser(IHttpContextAccessor httpContextAccessor)
+        {
+            _httpContextAccessor = httpContextAccessor;
+        }
+
+        public Guid? Id => Guid.TryParse(_httpContextAccessor.HttpContext?.User.FindFirstValue(ClaimTypes.NameIdentifier), out var id)
             ? id
             : null;
     }
@@ -122,9 +136,14 @@ namespace Volo.Abp.Users
 
 namespace Volo.Abp.Application.Dtos
 {
-    public class PagedResultDto<T>(IReadOnlyList<T> items)
+    public class PagedResultDto<T>
     {
-        public IReadOnlyList<T> Items { get; } = items;
+        public IReadOnlyList<T> Items { get; }
+
+        public PagedResultDto(IReadOnlyList<T> items)
+        {
+            Items = items;
+        }
     }
 }
 

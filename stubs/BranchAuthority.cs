@@ -24,13 +24,22 @@ namespace AbpExt.BranchAuthority.Abstractions
     /// <summary>
     /// Branches and the current branch from the user's record in the stubs' data file.
     /// </summary>
-    public class StubBranchAuthority(StubDataStore store, ICurrentUser currentUser) : ICurrentAuthorityBranch, IBranchAuthorityStore
+    public class StubBranchAuthority : ICurrentAuthorityBranch, IBranchAuthorityStore
     {
-        public Guid? Id => store.Read().Users.FirstOrDefault(u => u.Id == currentUser.Id)?.CurrentBranchId;
+        private readonly StubDataStore _store;
+        private readonly ICurrentUser _currentUser;
+
+        public StubBranchAuthority(StubDataStore store, ICurrentUser currentUser)
+        {
+            _store = store;
+            _currentUser = currentUser;
+        }
+
+        public Guid? Id => _store.Read().Users.FirstOrDefault(u => u.Id == _currentUser.Id)?.CurrentBranchId;
 
         public Task<Dictionary<Guid, string>> GetUserAuthorityBranchConfigurationsAsync(Guid userId)
         {
-            var data = store.Read();
+            var data = _store.Read();
             var branchIds = data.Users.FirstOrDefault(u => u.Id == userId)?.BranchIds ?? new List<Guid>();
             return Task.FromResult(data.Branches.Where(b => branchIds.Contains(b.Id)).ToDictionary(b => b.Id, b => b.Name));
         }

@@ -10,27 +10,41 @@ using Microsoft.Extensions.Localization;
 
 namespace Melteria.Stubs;
 
-public class JsonStringLocalizerFactory(IHostEnvironment environment) : IStringLocalizerFactory
+public class JsonStringLocalizerFactory : IStringLocalizerFactory
 {
+    private readonly IHostEnvironment _environment;
+
+    public JsonStringLocalizerFactory(IHostEnvironment environment)
+    {
+        _environment = environment;
+    }
+
     public IStringLocalizer Create(Type resourceSource) => Create(resourceSource.Name.RemovePostFix("Resource"), string.Empty);
 
     public IStringLocalizer Create(string baseName, string location)
     {
-        var path = Path.Combine(environment.ContentRootPath, "Localization", baseName, "en.json");
+        var path = Path.Combine(_environment.ContentRootPath, "Localization", baseName, "en.json");
         using var document = JsonDocument.Parse(File.ReadAllText(path));
         return new JsonStringLocalizer(document.RootElement.GetProperty("texts").EnumerateObject()
             .ToDictionary(p => p.Name, p => p.Value.GetString()));
     }
 }
 
-public class JsonStringLocalizer(Dictionary<string, string> texts) : IStringLocalizer
+public class JsonStringLocalizer : IStringLocalizer
 {
+    private readonly Dictionary<string, string> _texts;
+
+    public JsonStringLocalizer(Dictionary<string, string> texts)
+    {
+        _texts = texts;
+    }
+
     public LocalizedString this[string name] =>
-        new(name, texts.GetValueOrDefault(name, name), !texts.ContainsKey(name));
+        new(name, _texts.GetValueOrDefault(name, name), !_texts.ContainsKey(name));
 
     public LocalizedString this[string name, params object[] arguments] =>
-        new(name, string.Format(this[name].Value, arguments), !texts.ContainsKey(name));
+        new(name, string.Format(this[name].Value, arguments), !_texts.ContainsKey(name));
 
     public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) =>
-        texts.Select(t => new LocalizedString(t.Key, t.Value));
+        _texts.Select(t => new LocalizedString(t.Key, t.Value));
 }

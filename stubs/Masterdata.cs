@@ -118,35 +118,42 @@ namespace Melteria.Stubs
     using Melteria.Masterdata.Room;
     using Melteria.Masterdata.Service;
 
-    public class StubMasterdataService(StubDataStore store) : IBranchAppService, IRoomAppService, IModalityAppService,
+    public class StubMasterdataService : IBranchAppService, IRoomAppService, IModalityAppService,
         IProviderAppService, IServiceServiceAppService, IRefundReasonAppService, ILocalUserLookupAppService, IDiscountReasonAppService, IPerformingPhysicianAppService
     {
-        public Task<Result<List<SelectTwoDto>>> GetBranchesSelectTwoListAsync() => SelectTwo(store.Read().Branches);
+        private readonly StubDataStore _store;
+
+        public StubMasterdataService(StubDataStore store)
+        {
+            _store = store;
+        }
+
+        public Task<Result<List<SelectTwoDto>>> GetBranchesSelectTwoListAsync() => SelectTwo(_store.Read().Branches);
 
         public Task<Result<List<SelectTwoDto>>> GetRoomsSelectTwoListAsync() =>
-            SelectTwo(store.Read().Rooms.Select(r => new StubRecord { Id = r.Id, Name = r.Name }));
+            SelectTwo(_store.Read().Rooms.Select(r => new StubRecord { Id = r.Id, Name = r.Name }));
 
-        public Task<Result<List<RoomDto>>> GetRoomsSelectTwoListWithBranchIdAsync() => Task.FromResult(Result.Ok(store.Read().Rooms));
+        public Task<Result<List<RoomDto>>> GetRoomsSelectTwoListWithBranchIdAsync() => Task.FromResult(Result.Ok(_store.Read().Rooms));
 
-        public Task<Result<List<SelectTwoDto>>> GetModalitiesSelectTwoListAsync() => SelectTwo(store.Read().Modalities);
+        public Task<Result<List<SelectTwoDto>>> GetModalitiesSelectTwoListAsync() => SelectTwo(_store.Read().Modalities);
 
-        public Task<Result<List<SelectTwoDto>>> GetProvidersSelectTwoListAsync() => SelectTwo(store.Read().Providers);
+        public Task<Result<List<SelectTwoDto>>> GetProvidersSelectTwoListAsync() => SelectTwo(_store.Read().Providers);
 
-        public Task<Result<List<SelectTwoDto>>> GetServicesSelectTwoListAsync() => SelectTwo(store.Read().Services);
+        public Task<Result<List<SelectTwoDto>>> GetServicesSelectTwoListAsync() => SelectTwo(_store.Read().Services);
 
         public Task<Result<List<ServicePreparationDto>>> GetPreparationsByServiceIdsAsync(List<Guid> serviceIds) =>
-            Task.FromResult(Result.Ok(store.Read().Services.Where(s => serviceIds.Contains(s.Id))
+            Task.FromResult(Result.Ok(_store.Read().Services.Where(s => serviceIds.Contains(s.Id))
                 .Select(s => new ServicePreparationDto { ServiceId = s.Id, ServiceName = s.Name, Preparation = s.Preparation })
                 .ToList()));
 
-        public async Task<List<SelectTwoDto>> GetSelectTwoListAsync() => (await SelectTwo(store.Read().RefundReasons)).Value;
+        public async Task<List<SelectTwoDto>> GetSelectTwoListAsync() => (await SelectTwo(_store.Read().RefundReasons)).Value;
 
         public Task<Result<List<SelectTwoDto>>> GetResponsibleSalesSelectTwoListAsync() =>
-            SelectTwo(store.Read().Users.Where(u => u.ResponsibleSales).Select(u => new StubRecord { Id = u.Id, Name = u.Name }));
+            SelectTwo(_store.Read().Users.Where(u => u.ResponsibleSales).Select(u => new StubRecord { Id = u.Id, Name = u.Name }));
 
-        public Task<Result<List<SelectTwoDto>>> GetDiscountReasonsSelectTwoListAsync() => SelectTwo(store.Read().DiscountReasons);
+        public Task<Result<List<SelectTwoDto>>> GetDiscountReasonsSelectTwoListAsync() => SelectTwo(_store.Read().DiscountReasons);
 
-        public Task<Result<List<SelectTwoDto>>> GetPerformingPhysiciansSelectTwoListAsync() => SelectTwo(store.Read().PerformingPhysicians);
+        public Task<Result<List<SelectTwoDto>>> GetPerformingPhysiciansSelectTwoListAsync() => SelectTwo(_store.Read().PerformingPhysicians);
 
         private static Task<Result<List<SelectTwoDto>>> SelectTwo(IEnumerable<StubRecord> records) =>
             Task.FromResult(Result.Ok(records.Select(r => new SelectTwoDto { Id = r.Id, Text = r.Name }).ToList()));

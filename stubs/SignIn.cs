@@ -12,21 +12,30 @@ using Microsoft.Extensions.Options;
 
 namespace Melteria.Stubs;
 
-public class StubSignInHandler(
-    IOptionsMonitor<AuthenticationSchemeOptions> options,
-    ILoggerFactory logger,
-    UrlEncoder encoder,
-    IConfiguration configuration,
-    StubDataStore store)
-    : AuthenticationHandler<AuthenticationSchemeOptions>(options, logger, encoder)
+public class StubSignInHandler : AuthenticationHandler<AuthenticationSchemeOptions>
 {
     public const string SchemeName = "StubSignIn";
     public const string PermissionClaimType = "Permission";
 
+    private readonly IConfiguration _configuration;
+    private readonly StubDataStore _store;
+
+    public StubSignInHandler(
+        IOptionsMonitor<AuthenticationSchemeOptions> options,
+        ILoggerFactory logger,
+        UrlEncoder encoder,
+        IConfiguration configuration,
+        StubDataStore store)
+        : base(options, logger, encoder)
+    {
+        _configuration = configuration;
+        _store = store;
+    }
+
     protected override Task<AuthenticateResult> HandleAuthenticateAsync()
     {
-        var userName = configuration["SignIn:UserName"];
-        var user = store.Read().Users.FirstOrDefault(u => !string.IsNullOrEmpty(userName) && u.UserName == userName);
+        var userName = _configuration["SignIn:UserName"];
+        var user = _store.Read().Users.FirstOrDefault(u => !string.IsNullOrEmpty(userName) && u.UserName == userName);
         if (user == null)
         {
             return Task.FromResult(AuthenticateResult.NoResult());
@@ -42,8 +51,13 @@ public class StubSignInHandler(
 /// <summary>
 /// Every policy name that is not configured otherwise is a permission name.
 /// </summary>
-public class PermissionPolicyProvider(IOptions<AuthorizationOptions> options) : DefaultAuthorizationPolicyProvider(options)
+public class PermissionPolicyProvider : DefaultAuthorizationPolicyProvider
 {
+    public PermissionPolicyProvider(IOptions<AuthorizationOptions> options)
+        : base(options)
+    {
+    }
+
     public override async Task<AuthorizationPolicy> GetPolicyAsync(string policyName)
     {
         return await base.GetPolicyAsync(policyName)

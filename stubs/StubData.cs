@@ -45,14 +45,21 @@ public class StubRecord
     public string Preparation { get; set; }
 }
 
-public class StubDataStore(IConfiguration configuration)
+public class StubDataStore
 {
+    private readonly IConfiguration _configuration;
+
+    public StubDataStore(IConfiguration configuration)
+    {
+        _configuration = configuration;
+    }
+
     /// <summary>
     /// Read on every call, so a changed file is seen without a restart.
     /// </summary>
     public StubData Read()
     {
-        var path = configuration["Stubs:DataFile"];
+        var path = _configuration["Stubs:DataFile"];
         return string.IsNullOrEmpty(path) || !File.Exists(path)
             ? new StubData()
             : JsonSerializer.Deserialize<StubData>(File.ReadAllText(path), new JsonSerializerOptions(JsonSerializerDefaults.Web));

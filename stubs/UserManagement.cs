@@ -31,13 +31,20 @@ namespace Melteria.UserManagement.Patient
         public List<PatientContactInfoDto> PatientContactInfoDto { get; set; } = new();
     }
 
-    public class StubPatientAppService(Melteria.Stubs.StubDataStore store) : IPatientAppService
+    public class StubPatientAppService : IPatientAppService
     {
+        private readonly Melteria.Stubs.StubDataStore _store;
+
+        public StubPatientAppService(Melteria.Stubs.StubDataStore store)
+        {
+            _store = store;
+        }
+
         /// <summary>
         /// Null for an unknown patient.
         /// </summary>
         public Task<PatientDto> GetAsync(Guid id) =>
-            Task.FromResult(System.Linq.Enumerable.FirstOrDefault(store.Read().Patients, p => p.Id == id));
+            Task.FromResult(System.Linq.Enumerable.FirstOrDefault(_store.Read().Patients, p => p.Id == id));
     }
 
     public class PatientContactInfoDto

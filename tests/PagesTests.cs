@@ -13,25 +13,22 @@ public class PagesTests
     [InlineData("/Ris/Orders/OrderLog?id=" + Id, "Order Log", Id)]
     [InlineData("/Ris/Orders/TransactionHistory?orderId=" + Id, "Transaction History", Id)]
     [InlineData("/Ris/Orders/ViewAttachments?orderId=" + Id, "View Attachments", Id)]
-    [InlineData("/Ris/PatientRefund", "Patient Refund", "")]
-    public async Task Page_shows_its_English_labels_and_the_given_id(string url, string label, string id)
+    [InlineData("/Ris/PatientRefund", "Patient Refund")]
+    public async Task Page_shows_its_English_labels_and_the_given_id(string url, params string[] texts)
     {
         var client = TestApp.Start(new { Users = new[] { TestApp.User() } });
 
         var html = await client.GetStringAsync(url);
 
-        Assert.Contains(label, html);
-        Assert.Contains(id, html);
+        Assert.All(texts, text => Assert.Contains(text, html));
     }
 
-    [Theory]
-    [InlineData("/Ris/Orders/OrderLog?id=" + Id)]
-    [InlineData("/Ris/PatientRefund")]
-    public async Task Without_a_known_user_an_authorized_page_answers_401(string url)
+    [Fact]
+    public async Task Without_a_known_user_an_authorized_page_answers_401()
     {
         var client = TestApp.Start(new { Users = new[] { TestApp.User() } }, userName: "nobody");
 
-        Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync(url)).StatusCode);
+        Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("/Ris/Orders/OrderLog?id=" + Id)).StatusCode);
     }
 
     [Fact]

@@ -125,9 +125,9 @@ public class ReservationPagesTests
         Assert.Contains("Dr. Referrer", html);
         Assert.True(MasterdataPagesTests.HasOption(html, "Routine", selected: true) && MasterdataPagesTests.HasOption(html, "Service", selected: true));
         Assert.True(MasterdataPagesTests.HasOption(html, "Dr. Adams"));
-        Assert.Single(Regex.Matches(html, "<td>Chest X-Ray</td>"));
-        Assert.Single(Regex.Matches(html, "<td>CT Head</td>"));
-        Assert.DoesNotContain("<td>MRI Knee</td>", html);
+        Assert.Single(Regex.Matches(html, Regex.Escape("\\u0022serviceName\\u0022:\\u0022Chest X-Ray\\u0022")));
+        Assert.Single(Regex.Matches(html, Regex.Escape("\\u0022serviceName\\u0022:\\u0022CT Head\\u0022")));
+        Assert.DoesNotContain("\\u0022serviceName\\u0022:\\u0022MRI Knee\\u0022", html);
         Assert.Contains("id=\"canCreatePatient\" value=\"false\"", html);
         Assert.Contains("id=\"srmBasePath\" value=\"/srm/\"", html);
         Assert.Contains("value=\"2020-01-02T10:00\"", html);

@@ -26,7 +26,7 @@ public class RisData
     public List<DoseUnitDto> DoseUnits { get; set; } = new();
 }
 
-public class RisDataStore(IConfiguration configuration)
+public class RisDataStore
 {
     private static readonly object WriteLock = new();
     private static readonly JsonSerializerOptions Options = new(JsonSerializerDefaults.Web)
@@ -35,7 +35,14 @@ public class RisDataStore(IConfiguration configuration)
         Converters = { new JsonStringEnumConverter() }
     };
 
-    private string Path => configuration["Ris:DataFile"];
+    private readonly IConfiguration _configuration;
+
+    public RisDataStore(IConfiguration configuration)
+    {
+        _configuration = configuration;
+    }
+
+    private string Path => _configuration["Ris:DataFile"];
 
     /// <summary>
     /// Read on every call, so each request sees the file as it is; no file means no records.

@@ -7,23 +7,37 @@ using Volo.Abp;
 
 namespace Melteria.Ris.Order;
 
-public class OrderAppService(RisDataStore store) : IOrderAppService
+public class OrderAppService : IOrderAppService
 {
+    private readonly RisDataStore _store;
+
+    public OrderAppService(RisDataStore store)
+    {
+        _store = store;
+    }
+
     public Task<Result<OrderDto>> GetAsync(Guid id)
     {
-        var order = store.Read().Orders.FirstOrDefault(o => o.Id == id);
+        var order = _store.Read().Orders.FirstOrDefault(o => o.Id == id);
         return Task.FromResult(order == null ? Result.Fail<OrderDto>($"Order {id} not found") : Result.Ok(order));
     }
 }
 
-public class OrderRefundAppService(RisDataStore store) : IOrderRefundAppService
+public class OrderRefundAppService : IOrderRefundAppService
 {
+    private readonly RisDataStore _store;
+
+    public OrderRefundAppService(RisDataStore store)
+    {
+        _store = store;
+    }
+
     public Task<decimal> GetRefundableAmountAsync(Guid orderId) =>
-        Task.FromResult(store.Read().Orders.Where(o => o.Id == orderId).Sum(Refundable));
+        Task.FromResult(_store.Read().Orders.Where(o => o.Id == orderId).Sum(Refundable));
 
     public Task RefundAsync(RefundOrderRequest request)
     {
-        store.Update(data =>
+        _store.Update(data =>
         {
             var order = data.Orders.FirstOrDefault(o => o.Id == request.OrderId)
                 ?? throw new UserFriendlyException($"Order {request.OrderId} not found");

@@ -31,10 +31,16 @@ public class OrderPatientDto
     public string Code { get; set; }
 }
 
-public class OrderValueObjectDto(Guid id, string name)
+public class OrderValueObjectDto
 {
-    public Guid Id { get; set; } = id;
-    public string Name { get; set; } = name;
+    public Guid Id { get; set; }
+    public string Name { get; set; }
+
+    public OrderValueObjectDto(Guid id, string name)
+    {
+        Id = id;
+        Name = name;
+    }
 }
 
 public class UpdateOrderVisitInfoDto

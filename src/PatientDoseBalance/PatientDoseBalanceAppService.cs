@@ -8,8 +8,15 @@ using Volo.Abp.Application.Dtos;
 
 namespace Melteria.Ris.PatientDoseBalance;
 
-public class PatientDoseBalanceAppService(RisDataStore store) : IPatientDoseBalanceAppService
+public class PatientDoseBalanceAppService : IPatientDoseBalanceAppService
 {
+    private readonly RisDataStore _store;
+
+    public PatientDoseBalanceAppService(RisDataStore store)
+    {
+        _store = store;
+    }
+
     public Task<Result<PagedResultDto<PatientDoseBalanceDto>>> GetPatientDoseBalancesByPatientIdAsync(Guid patientId, int year)
     {
         var records = InYear(patientId, year);
@@ -23,5 +30,5 @@ public class PatientDoseBalanceAppService(RisDataStore store) : IPatientDoseBala
         Task.FromResult(Result.Ok(InYear(patientId, year).GroupBy(r => r.UnitName).ToDictionary(g => g.Key, g => g.Sum(r => r.Dose))));
 
     private List<PatientDoseBalanceDto> InYear(Guid patientId, int year) =>
-        store.Read().DoseBalances.Where(r => r.PatientId == patientId && r.Date.Year == year).ToList();
+        _store.Read().DoseBalances.Where(r => r.PatientId == patientId && r.Date.Year == year).ToList();
 }

@@ -9,11 +9,18 @@ using Volo.Abp.Application.Dtos;
 
 namespace Melteria.Ris.Reservation;
 
-public class ReservationAppService(RisDataStore store) : IReservationAppService
+public class ReservationAppService : IReservationAppService
 {
+    private readonly RisDataStore _store;
+
+    public ReservationAppService(RisDataStore store)
+    {
+        _store = store;
+    }
+
     public Task<Result<ReservationDto>> GetAsync(Guid id)
     {
-        var reservation = store.Read().Reservations.FirstOrDefault(r => r.Id == id);
+        var reservation = _store.Read().Reservations.FirstOrDefault(r => r.Id == id);
         return Task.FromResult(reservation == null ? Result.Fail<ReservationDto>($"Reservation {id} not found") : Result.Ok(reservation));
     }
 
@@ -21,7 +28,7 @@ public class ReservationAppService(RisDataStore store) : IReservationAppService
 
     public Task<Result<PagedResultDto<ReservationDto>>> GetListAsync(ReservationGetListDto input)
     {
-        var reservations = store.Read().Reservations
+        var reservations = _store.Read().Reservations
             .Where(r => input.Ids.Contains(r.Id))
             .Where(r => input.ServiceIds.Count == 0 || r.Services.Any(s => input.ServiceIds.Contains(s.ServiceId)))
             .ToList();
@@ -33,7 +40,7 @@ public class ReservationAppService(RisDataStore store) : IReservationAppService
 
     public async Task<Result<Dictionary<Guid, List<Guid>>>> GetPatientReservedServicesInSameBranchIdsAsync(Guid patientId, Guid reservationId)
     {
-        var reservations = store.Read().Reservations;
+        var reservations = _store.Read().Reservations;
         return (await GetAsync(reservationId)).Map(given => reservations
             .Where(r => r.Patient.Id == patientId && r.Branch?.Id == given.Branch?.Id)
             .Where(r => r.Status < ReservationStatusEnum.CheckedInAndBilled)

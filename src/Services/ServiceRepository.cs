@@ -4,7 +4,14 @@ using Melteria.Ris.Data;
 
 namespace Melteria.Ris.Services;
 
-public class ServiceRepository(RisDataStore store) : IServiceRepository
+public class ServiceRepository : IServiceRepository
 {
-    public Task<List<Service>> GetListAsync() => Task.FromResult(store.Read().Services);
+    private readonly RisDataStore _store;
+
+    public ServiceRepository(RisDataStore store)
+    {
+        _store = store;
+    }
+
+    public Task<List<Service>> GetListAsync() => Task.FromResult(_store.Read().Services);
 }

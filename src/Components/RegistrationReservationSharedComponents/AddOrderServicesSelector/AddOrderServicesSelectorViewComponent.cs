@@ -15,11 +15,22 @@ namespace Melteria.Ris.Web.Components.RegistrationReservationSharedComponents.Ad
 /// The card that adds services to a new order, starting from the services its caller passes.
 /// </summary>
 [ViewComponent(Name = "RegistrationReservation.AddOrderServicesSelector")]
-public class AddOrderServicesSelectorViewComponent(
-    IRoomAppService roomAppService,
-    IProviderAppService providerAppService,
-    IDiscountReasonAppService discountReasonAppService) : RisViewComponent
+public class AddOrderServicesSelectorViewComponent : RisViewComponent
 {
+    private readonly IRoomAppService _roomAppService;
+    private readonly IProviderAppService _providerAppService;
+    private readonly IDiscountReasonAppService _discountReasonAppService;
+
+    public AddOrderServicesSelectorViewComponent(
+        IRoomAppService roomAppService,
+        IProviderAppService providerAppService,
+        IDiscountReasonAppService discountReasonAppService)
+    {
+        _roomAppService = roomAppService;
+        _providerAppService = providerAppService;
+        _discountReasonAppService = discountReasonAppService;
+    }
+
     public async Task<IViewComponentResult> InvokeAsync(List<ReservationServiceDto> orderedServices = null)
     {
         var rules = await GetPriceRulesAsync();
@@ -29,9 +40,9 @@ public class AddOrderServicesSelectorViewComponent(
             AllowOverrideServicePrice = rules.AllowOverrideServicePrice,
             AllowOverridePatientPercentage = rules.AllowOverridePatientPercentage,
             MaxPatientPercentage = rules.MaxPatientPercentage,
-            RoomsList = (await roomAppService.GetRoomsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
-            ProvidersList = (await providerAppService.GetProvidersSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
-            DiscountReasonList = (await discountReasonAppService.GetDiscountReasonsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList()
+            RoomsList = (await _roomAppService.GetRoomsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
+            ProvidersList = (await _providerAppService.GetProvidersSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
+            DiscountReasonList = (await _discountReasonAppService.GetDiscountReasonsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList()
         };
         return View("/Components/RegistrationReservationSharedComponents/AddOrderServicesSelector/Default.cshtml", model);
     }

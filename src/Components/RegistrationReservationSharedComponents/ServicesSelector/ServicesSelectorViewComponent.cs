@@ -13,20 +13,31 @@ namespace Melteria.Ris.Web.Components.RegistrationReservationSharedComponents.Se
 /// The card that picks a reservation's services, with the given room preselected.
 /// </summary>
 [ViewComponent(Name = "RegistrationReservation.ServicesSelector")]
-public class ServicesSelectorViewComponent(
-    IRoomAppService roomAppService,
-    IProviderAppService providerAppService,
-    IPerformingPhysicianAppService performingPhysicianAppService) : RisViewComponent
+public class ServicesSelectorViewComponent : RisViewComponent
 {
+    private readonly IRoomAppService _roomAppService;
+    private readonly IProviderAppService _providerAppService;
+    private readonly IPerformingPhysicianAppService _performingPhysicianAppService;
+
+    public ServicesSelectorViewComponent(
+        IRoomAppService roomAppService,
+        IProviderAppService providerAppService,
+        IPerformingPhysicianAppService performingPhysicianAppService)
+    {
+        _roomAppService = roomAppService;
+        _providerAppService = providerAppService;
+        _performingPhysicianAppService = performingPhysicianAppService;
+    }
+
     public async Task<IViewComponentResult> InvokeAsync(Guid? defaultRoomId = null)
     {
         var rules = await GetPriceRulesAsync();
         var model = new ServicesSelectorViewComponentModel
         {
             DefaultRoomId = defaultRoomId,
-            RoomsList = (await roomAppService.GetRoomsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString(), x.Id == defaultRoomId)).ToList(),
-            ProvidersList = (await providerAppService.GetProvidersSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
-            PerformingPhysiciansList = (await performingPhysicianAppService.GetPerformingPhysiciansSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
+            RoomsList = (await _roomAppService.GetRoomsSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString(), x.Id == defaultRoomId)).ToList(),
+            ProvidersList = (await _providerAppService.GetProvidersSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
+            PerformingPhysiciansList = (await _performingPhysicianAppService.GetPerformingPhysiciansSelectTwoListAsync()).Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList(),
             AllowOverrideServicePrice = rules.AllowOverrideServicePrice,
             AllowOverridePatientPercentage = rules.AllowOverridePatientPercentage,
             MaxPatientPercentage = rules.MaxPatientPercentage

@@ -14,6 +14,9 @@ namespace Melteria.Shared.Web.Pages.Ris.Reservation.EditModal;
 /// </summary>
 public class ReservationEditModalModel : RisPageModel
 {
+    protected IReservationAppService ReservationAppService => LazyServiceProvider.LazyGetRequiredService<IReservationAppService>();
+    protected IPatientAppService PatientAppService => LazyServiceProvider.LazyGetRequiredService<IPatientAppService>();
+
     [BindProperty(SupportsGet = true)]
     public Guid ReservationId { get; set; }
 
@@ -49,7 +52,7 @@ public class ReservationEditModalModel : RisPageModel
     /// </summary>
     public virtual async Task<IActionResult> OnGetAsync()
     {
-        var result = await LazyServiceProvider.LazyGetRequiredService<IReservationAppService>().GetAsync(ReservationId);
+        var result = await ReservationAppService.GetAsync(ReservationId);
         if (result.IsFailed)
         {
             return NotFound();
@@ -64,7 +67,7 @@ public class ReservationEditModalModel : RisPageModel
         Documents = reservation.Documents;
         PatientId = reservation.Patient.Id;
 
-        var patient = await LazyServiceProvider.LazyGetRequiredService<IPatientAppService>().GetAsync(PatientId);
+        var patient = await PatientAppService.GetAsync(PatientId);
         if (patient == null)
         {
             return Page();
