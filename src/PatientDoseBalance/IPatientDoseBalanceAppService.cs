@@ -24,7 +24,6 @@ public interface IPatientDoseBalanceAppService
 public class PatientDoseBalanceDto
 {
     public Guid PatientId { get; set; }
-    public Guid OrderId { get; set; }
     public DateTime Date { get; set; }
     public decimal Dose { get; set; }
     public string UnitName { get; set; }
