@@ -1,8 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Melteria.Stubs;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting.Internal;
+using Microsoft.Extensions.Localization;
 using Xunit;
 
 namespace Melteria.Ris.Web.Tests;
@@ -121,6 +127,8 @@ public class OrderPagesTests
         {
             Assert.Contains(text, html);
         }
+        var unknown = await TestApp.Start(Stubs(), Ris()).GetAsync("/Ris/Technician/EditVisitInfo?id=0a000000-0000-0000-0000-000000000009");
+        Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
     }
 
     [Fact]
@@ -133,6 +141,15 @@ public class OrderPagesTests
 
         Assert.True(MasterdataPagesTests.HasOption(reception, "Reception", selected: true) && MasterdataPagesTests.HasOption(reception, "Patient"));
         Assert.True(MasterdataPagesTests.HasOption(physician, "Physician", selected: true) && MasterdataPagesTests.HasOption(physician, "Reception"));
+
+        // A label that differs from the member's name still selects it.
+        var labels = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(labels, "Localization", "Ris"));
+        File.WriteAllText(Path.Combine(labels, "Localization", "Ris", "en.json"), "{\"texts\":{\"DeliveredToEnum:Physician\":\"Referring doctor\"}}");
+        var relabeled = await TestApp.Start(Stubs(), Ris(), services: s => s.AddSingleton<IStringLocalizerFactory>(
+            new JsonStringLocalizerFactory(new HostingEnvironment { ContentRootPath = labels }))).GetStringAsync(
+            "/Ris/WorkList/Deliver?orderServiceId=0b000000-0000-0000-0000-000000000002");
+        Assert.True(MasterdataPagesTests.HasOption(relabeled, "Referring doctor", selected: true));
     }
 
     [Fact]
@@ -150,5 +167,9 @@ public class OrderPagesTests
         Assert.DoesNotContain(">rem</option>", html);
         Assert.Contains(">72.5<", html);
         Assert.Contains(">Jane Doe<", html);
+
+        var unreadable = await TestApp.Start(Stubs(), "not an object").GetStringAsync(
+            $"/Ris/Technician/DoseBalanceModal?orderId={Order}&patientId={Patient}");
+        Assert.Contains("id=\"doseBalanceError\"", unreadable);
     }
 }

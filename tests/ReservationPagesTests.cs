@@ -131,6 +131,10 @@ public class ReservationPagesTests
         Assert.Contains("id=\"canCreatePatient\" value=\"false\"", html);
         Assert.Contains("id=\"srmBasePath\" value=\"/srm/\"", html);
         Assert.Contains("value=\"2020-01-02T10:00\"", html);
+
+        var onlyCancelled = await TestApp.Start(Stubs(), Ris()).GetStringAsync(
+            $"/Ris/Registration/CreateModal?reservationsIds={Cancelled}&checkInServicesIds={CtHead}");
+        Assert.Contains("id=\"jsonReservations\" value=\"[]\"", onlyCancelled);
     }
 
     [Fact]

@@ -111,10 +111,10 @@ public class Index : RisPageModel
 
     private async Task LoadDataAsync()
     {
-        // Patient is read without a null check, so a missing order or patient throws here.
+        // A missing order or patient leaves the name and code empty.
         var order = (await _orderAppService.GetAsync(OrderId)).ValueOrDefault;
-        PatientName = order.Patient.Name;
-        PatientCode = order.Patient.Code;
+        PatientName = order?.Patient?.Name;
+        PatientCode = order?.Patient?.Code;
 
         // Refundable balance is fetched on every load, so it reflects refunds made since the last
         // request.

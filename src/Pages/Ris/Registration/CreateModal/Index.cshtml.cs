@@ -133,9 +133,9 @@ public class IndexModel : RisPageModel
                 .ToList();
 
             JsonReservations = JsonSerializer.Serialize(reservations);
-            // Throws when every listed reservation was filtered out; the order defaults below come
-            // from this first remaining reservation.
-            Reservation = reservations[0];
+            // Null when every listed reservation was filtered out; otherwise the order defaults
+            // below come from this first remaining reservation.
+            Reservation = reservations.FirstOrDefault();
             // A service booked on several reservations appears once; DistinctBy keeps the first
             // occurrence in reservation order.
             ReservedServices = reservations
@@ -150,10 +150,10 @@ public class IndexModel : RisPageModel
             {
                 Priority = Priority.Routine,
                 PatientClass = PatientClassEnum.Service,
-                Diagnosis = Reservation.Comment ?? string.Empty,
-                Comments = Reservation.Comment ?? string.Empty,
-                ClinicalNotes = Reservation.DoctorComments ?? string.Empty,
-                ReferringPhysician = Reservation.ReferringPhysician != null ?
+                Diagnosis = Reservation?.Comment ?? string.Empty,
+                Comments = Reservation?.Comment ?? string.Empty,
+                ClinicalNotes = Reservation?.DoctorComments ?? string.Empty,
+                ReferringPhysician = Reservation?.ReferringPhysician != null ?
                 new OrderValueObjectDto(Reservation.ReferringPhysician.Id, Reservation.ReferringPhysician.Name) :
                 new OrderValueObjectDto(Guid.Empty, string.Empty)
             };

@@ -35,6 +35,7 @@ public class IndexModel : RisPageModel
     public int CurrentYear { get; set; }
     public UserManagement.Patient.PatientDto Patient { get; set; } = new();
     public string PatientWeight { get; set; } = string.Empty;
+    public string ErrorMessage { get; set; }
 
     public IndexModel(
         IPatientDoseBalanceAppService patientDoseBalanceAppService,
@@ -79,8 +80,10 @@ public class IndexModel : RisPageModel
 
             // Calculate total dose for the year
             var totalDoseResult = await _patientDoseBalanceAppService.GetTotalDoseForPatientInYearAsync(patientId, CurrentYear);
-            // Unlike the other results, this one is read without a success or null check.
-            TotalDose = totalDoseResult.Value;
+            if (totalDoseResult != null && totalDoseResult.IsSuccess)
+            {
+                TotalDose = totalDoseResult.Value;
+            }
 
             // Calculate dose totals by unit
             var doseTotalsResult = await _patientDoseBalanceAppService.GetDoseTotalsByUnitForPatientInYearAsync(patientId, CurrentYear);
@@ -98,8 +101,10 @@ public class IndexModel : RisPageModel
                 DoseUnits = doseUnitsResult.Value ?? new List<DoseUnit.DoseUnitDto>();
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            // The page shows the failure, so what was loaded before it is not taken as complete.
+            ErrorMessage = ex.Message;
         }
     }
 }

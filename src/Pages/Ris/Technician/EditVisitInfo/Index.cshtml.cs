@@ -26,12 +26,16 @@ public class IndexModel : RisPageModel
         AppService = appService;
     }
 
-    public async Task OnGetAsync()
+    public async Task<IActionResult> OnGetAsync()
     {
         // A default Id skips the load, leaving OrderVisitInfoArgs null for the page to handle.
         if (Id != default)
         {
             var order = (await AppService.GetAsync(Id)).ValueOrDefault;
+            if (order == null)
+            {
+                return NotFound();
+            }
 
             // Copies only the editable visit fields so the posted form binds back to the same
             // shape.
@@ -45,5 +49,6 @@ public class IndexModel : RisPageModel
                 ReferringPhysician = order.ReferringPhysician
             };
         }
+        return Page();
     }
 }

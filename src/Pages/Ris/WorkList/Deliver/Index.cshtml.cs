@@ -56,9 +56,9 @@ namespace Melteria.Ris.Web.Pages.Ris.WorkList.Deliver
 
                 DeliverToList = DeliverToList.Select(s =>
                  {
-                     // Compares item text with the enum member name, so selection depends on the
-                     // two strings being identical.
-                     s.Selected = s.Text == WorkListDirDto.DeliveredTo.ToString();
+                     // Compares item value, the enum member name, so a localized label does not
+                     // affect selection.
+                     s.Selected = s.Value == WorkListDirDto.DeliveredTo.ToString();
                      return s;
                  }
                 ).ToList();
