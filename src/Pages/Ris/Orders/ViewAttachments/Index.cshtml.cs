@@ -1,13 +1,26 @@
-using Melteria.Ris.Localization;
-using Melteria.Ris.Order;
 using System;
-using System.Threading.Tasks;
-using Volo.Abp.AspNetCore.Mvc.UI.RazorPages;
+using Melteria.Ris.Order;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
 
-namespace Melteria.Ris.Web.Pages.Ris.Orders.ViewAttachments
+namespace Melteria.Ris.Web.Pages.Ris.Orders.ViewAttachments;
+
+/// <summary>
+/// Requires a signed-in user; OrderId is taken from the query string on GET and nothing else is
+/// loaded.
+/// </summary>
+[Authorize]
+public partial class IndexModel : RisPageModel
 {
-    public partial class IndexModel : RisPageModel
+    /// <summary>
+    /// Rendered into the hidden viewAttachmentsOrderId input in the modal body.
+    /// </summary>
+    [BindProperty(SupportsGet = true)]
+    public Guid OrderId { get; set; }
+
+    public void OnGet()
     {
-        public OrderDto OrderDetails { get; set; }
     }
+
 }
