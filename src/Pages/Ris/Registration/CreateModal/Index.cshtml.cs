@@ -93,15 +93,13 @@ public class IndexModel : RisPageModel
         // ReservedServices and OrderVisitInfoData stay null.
         if (ReservationsIds != null)
         {
-            var reservationAppService =
-                LazyServiceProvider.LazyGetRequiredService<IReservationAppService>();
             // Guid.Parse throws on a malformed first id, and First throws when the string holds
             // only commas.
             var firstReservationGuid = ReservationsIds
                 .Split(",", StringSplitOptions.RemoveEmptyEntries)
                 .Select(x => Guid.Parse(x))
                 .First();    
-            var reservation = await reservationAppService
+            var reservation = await ReservationAppService
                 .GetAsync(firstReservationGuid);
            
             // The patient is taken from the first listed reservation, even if the status filter

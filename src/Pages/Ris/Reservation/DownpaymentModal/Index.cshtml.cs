@@ -43,7 +43,6 @@ namespace Melteria.Ris.Web.Pages.Ris.Reservation.DownpaymentModal
                 Reservation = res.Value;
                 if (Reservation != null)
                 {
-                    decimal totalPatientDue = Reservation.Services.Sum(s => s.PatientPrice);
                     // Refunded down payments reduce the amount counted as paid.
                     decimal totalNetPaid = Reservation.TotalDownpayment - Reservation.TotalDownpaymentRefunded;
 
