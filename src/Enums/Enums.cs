@@ -15,9 +15,6 @@ public enum StudyStatus : byte
     Delivered
 }
 
-/// <summary>
-/// Deliver matches the stored value by its English text, so each text equals the member's name.
-/// </summary>
 public enum DeliveredToEnum
 {
     Reception,
